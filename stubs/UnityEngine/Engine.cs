@@ -31,7 +31,7 @@ namespace UnityEngine {
 		public static void Frame() {
 			Input.NextFrame();
 			foreach (GameObject g in objects.ToArray()) {
-				if (!g.activeSelf || g.destroyed) continue;
+				if (!g.activeSelf) continue;
 				foreach (Component c in g.components.ToArray()) {
 					if (c is MonoBehaviour m && !m.started) {
 						m.started = true;
@@ -43,7 +43,7 @@ namespace UnityEngine {
 			Contacts();
 			GUI.drawn.Clear();
 			foreach (GameObject g in objects.ToArray())
-				if (g.activeSelf && !g.destroyed) Call(g, "OnGUI", null);
+				if (g.activeSelf) Call(g, "OnGUI", null);
 			foreach (GameObject g in doomed) {
 				g.destroyed = true;
 				objects.Remove(g);
@@ -60,7 +60,7 @@ namespace UnityEngine {
 		static void Contacts() {
 			List<Collider2D> boxes = new List<Collider2D>();
 			foreach (GameObject g in objects)
-				if (g.activeSelf && !g.destroyed) boxes.AddRange(g.components.FindAll(c => c is Collider2D).ConvertAll(c => (Collider2D)c));
+				if (g.activeSelf) boxes.AddRange(g.components.FindAll(c => c is Collider2D).ConvertAll(c => (Collider2D)c));
 			HashSet<(Collider2D, Collider2D)> now = new HashSet<(Collider2D, Collider2D)>();
 			List<(Collider2D, Collider2D)> entered = new List<(Collider2D, Collider2D)>();
 			for (int i = 0; i < boxes.Count; i++)
