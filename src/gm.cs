@@ -18,13 +18,15 @@ public class gm : MonoBehaviour {
 	private float finish_time = 4.0f;
 	public GUIStyle guistyle;
 	public GUIStyle time_guistyle;
-	private float sw = Screen.width;
-	private float sh = Screen.height;
+	private float sw;
+	private float sh;
 	public GameObject pu_sound;
 	public GameObject pi_sound;
 	private int pu_k = 4;
 	// Use this for initialization
 	void Start () {
+		sw = Screen.width;
+		sh = Screen.height;
 		time = 0;
 		item_k = 0;
 		ritorai = 0;

@@ -2,12 +2,13 @@ using UnityEngine;
 
 public class hinto : MonoBehaviour {
 	public GUIStyle guistyle;
-	private float sw = Screen.width;
-	private float sh = Screen.height;
+	private float sw;
+	private float sh;
 	// Use this for initialization
 	public string[] hinto_array = new string[0];
 	void Start () {
-	
+		sw = Screen.width;
+		sh = Screen.height;
 	}
 	
 	// Update is called once per frame

@@ -25,8 +25,8 @@ public class kaiten : MonoBehaviour {
 		r = ra;
 	}
 	void your_angle(int kaku){
-		// The value is multiplied by angle_speed: 90 with speed 2 gives 180.
-		angle = kaku*angle_speed;
+		// The start angle in degrees, whatever angle_speed is.
+		angle = kaku;
 	}
 	void reverse(){
 		angle_speed *= -1;

@@ -60,7 +60,7 @@ public class kaitenparent_new : MonoBehaviour {
 				GameObject daughter = Instantiate(child_obj) as GameObject;
 				daughter.transform.position = transform.position;
 				daughter.SendMessage("your_r",(float)i);
-				// Sent after your_r. kaiten multiplies it by its own angle_speed.
+				// Sent after your_r. kaiten starts at this angle.
 				daughter.SendMessage("your_angle",90);
 				if(map_cre.stageData[my_num+i * map_cre.stage_width]+string.Empty == "Ｒ"){
 					daughter.SendMessage("reverse");

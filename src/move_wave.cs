@@ -54,7 +54,7 @@ public class move_wave : MonoBehaviour {
 		}
 		// Once the wave has travelled num_k units, it spawns blocks on cells within 2 of its map
 		// cell that hold digit num_k. For example, "２" fires when the distance reaches 2.
-		if(move_kyori >= num_k){
+		if(num_k < num_array.Length && move_kyori >= num_k){
 			//map_cre.stageDataの中の目標数値に適いた場所にオブジェクトを生成させ名前を送り、次の目標数値にする
 			for(int i =-2 ; i <=2; i++){
 				for(int n=-2; n <=2; n++){

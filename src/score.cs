@@ -10,8 +10,8 @@ public class score : MonoBehaviour {
 	public TextAsset scoreTextAsset;
 	public string scoreData = string.Empty;//テキストデータを格納する？
 	public TextAsset[] score_data_array = new TextAsset[0]; 
-	private float sw = Screen.width;
-	private float sh = Screen.height;
+	private float sw;
+	private float sh;
 	/// <summary>
 	/// Slots 0–2 hold the saved top three, and slot 3 holds the new score before sorting.
 	/// </summary>
@@ -25,6 +25,8 @@ public class score : MonoBehaviour {
 	
 	//Scoreデータは"、"で区切る
 	void Start () {
+		sw = Screen.width;
+		sh = Screen.height;
 		score_function();
 		score_read();
 	}

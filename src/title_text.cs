@@ -4,12 +4,13 @@ public class title_text : MonoBehaviour {
 
 	public GUIStyle guistyle;
 	
-	private float sw = Screen.width;
-	private float sh = Screen.height;
+	private float sw;
+	private float sh;
 
 	// Use this for initialization
 	void Start () {
-	
+		sw = Screen.width;
+		sh = Screen.height;
 	}
 	
 	// Update is called once per frame

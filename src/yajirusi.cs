@@ -19,8 +19,9 @@ public class yajirusi : MonoBehaviour {
 			Vector3 a=player.transform.position-goal.transform.position;
 			// Atan2(x, y) measures from the +y axis; a=(1,0) gives 90 degrees.
 			float atan=Mathf.Atan2(a.x,a.y)*180/Mathf.PI;
-			// kaku adds a fixed degree offset to the computed angle.
-			transform.rotation = Quaternion.AngleAxis(atan+kaku,Vector3.forward);
+			// That angle is clockwise and AngleAxis turns counterclockwise, so it is negated. kaku
+			// adds a fixed degree offset.
+			transform.rotation = Quaternion.AngleAxis(kaku-atan,Vector3.forward);
 		}
 	}
 	//確定で受取る

@@ -202,21 +202,24 @@ public class GameTests {
 	[Fact]
 	public void Kaitenparent_new_arms_end_at_their_markers_and_r_reverses() {
 		Load(5);
+		All("kaitenparent_new(Clone)")[0].GetComponent<kaitenparent_new>().child_obj.GetComponent<kaiten>().angle_speed = 2;
 		Do("wait 2");
-		// Radius and angle in degrees of each bar after one step around 回 at (6,-4).
+		// Radius and angle in degrees of each bar after one step of 2 degrees around 回 at (6,-4).
 		var bars = All("bar(Clone)").Select(b => {
 			Vector3 d = b.transform.position - new Vector3(6, -4, 0);
 			return (Math.Round(d.magnitude, 2), Math.Round(Math.Atan2(d.y, d.x) * 180 / Math.PI));
 		}).OrderBy(b => b.Item2).ToArray();
-		Assert.Equal(new[] { (1.0, -89.0), (1.0, -1.0), (2.0, 1.0), (1.0, 91.0) }, bars);
+		Assert.Equal(new[] { (1.0, -88.0), (1.0, -2.0), (2.0, 2.0), (1.0, 92.0) }, bars);
 	}
 
 	[Fact]
 	public void Arrow_turns_with_the_ball_and_the_goal() {
+		// At rest the arrow points down, at the goal two cells below the ball. Two cells right of
+		// that, the goal lies down and left: a turn of 45 degrees clockwise.
 		Grab(1);
 		Assert.Equal(1, All("yajirusi")[0].transform.rotation.w, 3);
 		Do("mouse 520 300", "wait 25", "up 0", "wait 1");
-		Assert.Equal(Math.Sin(Math.PI / 8), All("yajirusi")[0].transform.rotation.z, 3);
+		Assert.Equal(-Math.Sin(Math.PI / 8), All("yajirusi")[0].transform.rotation.z, 3);
 	}
 
 	[Fact]
