@@ -25,8 +25,6 @@ public class gm : MonoBehaviour {
 	private int pu_k = 4;
 	// Use this for initialization
 	void Start () {
-		sw = Screen.width;
-		sh = Screen.height;
 		time = 0;
 		item_k = 0;
 		ritorai = 0;

@@ -7,8 +7,7 @@ public class hinto : MonoBehaviour {
 	// Use this for initialization
 	public string[] hinto_array = new string[0];
 	void Start () {
-		sw = Screen.width;
-		sh = Screen.height;
+	
 	}
 	
 	// Update is called once per frame

@@ -25,8 +25,6 @@ public class score : MonoBehaviour {
 	
 	//Scoreデータは"、"で区切る
 	void Start () {
-		sw = Screen.width;
-		sh = Screen.height;
 		score_function();
 		score_read();
 	}

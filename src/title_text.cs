@@ -9,8 +9,7 @@ public class title_text : MonoBehaviour {
 
 	// Use this for initialization
 	void Start () {
-		sw = Screen.width;
-		sh = Screen.height;
+	
 	}
 	
 	// Update is called once per frame
