@@ -44,11 +44,11 @@ public class gm : MonoBehaviour {
 				// pu_k starts at 4, so pu_sound plays as start_time falls below 4, 3 and 2, and
 				// pi_sound plays below 1, when "START" shows.
 				if(pu_k > start_time && pu_k > 1){
-					GameObject space = Instantiate(pu_sound) as GameObject;
+					Instantiate(pu_sound);
 					pu_k--;
 				}
 				if(pu_k > start_time && pu_k > 0){
-					GameObject space = Instantiate(pi_sound) as GameObject;
+					Instantiate(pi_sound);
 					pu_k--;
 				}
 				if (start_time < 0){

@@ -36,14 +36,14 @@ public class score : MonoBehaviour {
 		// k starts at 1, so tun_sound plays at once and then near 2, 3 and 4 s. Nothing plays at 5
 		// s and ti_nn_sound plays at 6 s. This matches the lines OnGUI reveals.
 		if(k > sound_k && sound_k < 5){
-			GameObject tun_k = Instantiate(tun_sound)as GameObject;
+			Instantiate(tun_sound);
 			sound_k ++;
 		}
 		if(k > sound_k && sound_k < 6){
 			sound_k ++;
 		}
 		if(k > sound_k && sound_k < 7){
-			GameObject keikaku_speeeeds =  Instantiate(ti_nn_sound)as GameObject;
+			Instantiate(ti_nn_sound);
 			sound_k ++;
 		}
 	}
