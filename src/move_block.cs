@@ -29,7 +29,6 @@ public class move_block : MonoBehaviour {
 		}
 		//停止ブロックまでの距離をbで図る。
 		int b = 0;
-		b=0;
 		// Walks the map text until ● or ■. Up is -stage_width because text rows run downward. A
 		// stopper must lie on the path, or the index leaves the string.
 		while(map_cre.stageData[my_num+(x-y* map_cre.stage_width)*b]+string.Empty != "●" && map_cre.stageData[my_num+(x-y* map_cre.stage_width)*b]+string.Empty != "■"){

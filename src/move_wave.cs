@@ -35,7 +35,6 @@ public class move_wave : MonoBehaviour {
 		}
 		//停止ブロックまでの距離をbで図る。
 		int b = 0;
-		b=0;
 		while(map_cre.stageData[my_num+(x-y* map_cre.stage_width)*b]+string.Empty != "●" && map_cre.stageData[my_num+(x-y* map_cre.stage_width)*b]+string.Empty != "■"){
 			b ++;
 		}
@@ -71,7 +70,7 @@ public class move_wave : MonoBehaviour {
 						}
 						// Each spawned block gets its own map index, so its stopper search starts
 						// from that cell.
-						a.SendMessage("your_number",(int)(my_num+(i+n*map_cre.stage_width)));//生成物に番号を送る
+						a.SendMessage("your_number",my_num+(i+n*map_cre.stage_width));//生成物に番号を送る
 					}
 				}
 			}

@@ -91,8 +91,7 @@ public class score : MonoBehaviour {
 		// Bubbles the new score upward. >= places it above an equal old score. rank_i ends at its
 		// place, or stays 3 if it missed the top three.
 		while(rank_i > 0 &&score_rank[rank_i] >= score_rank[rank_i -1]){
-			int score_swap = 0;
-			score_swap = score_rank[rank_i];
+			int score_swap = score_rank[rank_i];
 			score_rank[rank_i] = score_rank[rank_i-1];
 			score_rank[rank_i-1] = score_swap;
 			rank_i--;
